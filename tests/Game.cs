@@ -16,6 +16,7 @@ public abstract class Game
 		PlayerPrefs.DeleteAll ();
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Application.quitting = false;
+		taitoru.iti = 1;
 		taitoru.toosi = 0;
 		taitoru.timekei = 0;
 		BGM.playsuteji = 0;
@@ -40,5 +41,21 @@ public abstract class Game
 		return printed.ToString ();
 	}
 	
+	/// <summary>Presses each key for a frame, then lets go for a frame.</summary>
+	protected static void Press (params string[] keys)
+	{
+		foreach (string key in keys)
+		{
+			Play (key);
+			Play ("");
+		}
+	}
+	
 	protected static string Screen => Program.Screen ();
+	
+	protected static string Scene => Application.loadedLevelName;
+	
+	protected static bool Shown (string name) => GameObject.Find (name) != null;
+	
+	protected static Transform Player => GameObject.Find ("Player").transform;
 }
