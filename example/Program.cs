@@ -13,13 +13,14 @@ using UnityEngine.UI;
 public static class Program
 {
 	/// <summary>Frames at 1/60 s of the clock each, since jikann times play with the clock.</summary>
-	public static bool realTime;
+	static bool realTime;
 	
 	public static void Main ()
 	{
 		realTime = true;
 		Scenes.Register ();
 		UnityEngine.SceneManagement.SceneManager.LoadScene ("taitoru");
+		Engine.Frame ();
 		string line;
 		while (!Application.quitting && (line = Console.ReadLine ()) != null)
 		{

@@ -2,7 +2,6 @@
 // the application and scene loading, with only the members that the game's scripts call.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace UnityEngine

@@ -149,7 +149,7 @@ namespace UnityEngine
 
 	public class Animator : Component
 	{
-		public Dictionary<string, bool> values = new Dictionary<string, bool> ();
+		Dictionary<string, bool> values = new Dictionary<string, bool> ();
 
 		public void SetBool (string name, bool value)
 		{
