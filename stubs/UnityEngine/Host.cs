@@ -121,7 +121,7 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		/// <summary>Loads at the end of the frame, through the builder the host registered in Engine.scenes.</summary>
+		/// <summary>Loads first thing in the next frame, through the builder the host registered in Engine.scenes.</summary>
 		public static void LoadScene (string sceneName)
 		{
 			Engine.next = sceneName;
