@@ -128,7 +128,7 @@ public class Score : MonoBehaviour {
 			}
 		}
 		if (PlayerPrefs.GetInt("ura1deru",0) == 1) {
-			if( Input.GetKey("left")||Input.GetAxis("axis3")<0||Input.GetKey("a")){
+			if( Input.GetKey("left")||Input.GetAxis("axis3")<-0.3||Input.GetKey("a")){
 				// osi latches the press so a held direction switches sets once until released.
 				if(osi==0){
 				hidari ();

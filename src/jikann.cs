@@ -30,6 +30,10 @@ public class jikann : MonoBehaviour {
 		}else{
 		DateTime localDate = DateTime.Now;
 		now = localDate.Hour * 60 * 60 * 1000 + localDate.Minute * 60 * 1000 + localDate.Second * 1000 + localDate.Millisecond;
+		// A run that goes past midnight counts on from the day before.
+		if (now < starttime) {
+			now += 24 * 60 * 60 * 1000;
+		}
 		}
 		if (taitoru.toosi < 1) {
 			duration = (now - starttime) / 1000;

@@ -259,7 +259,7 @@ public class yunikonn : MonoBehaviour
 					{
 						moveDirection.z = 0;
 					}
-					else if(Input.GetKey("left")  ||Input.GetAxis("axis3") < 0 || Input.GetKey ("a") )
+					else if(Input.GetKey("left")  ||Input.GetAxis("axis3") < -0.3 || Input.GetKey ("a") )
 					{
 	               		muki = -1;
 						moveDirection.z = Input.GetAxis("Horizontal") * speedZ * muki; 	// 原点方向
@@ -535,7 +535,7 @@ public class yunikonn : MonoBehaviour
 				Invoke ("Kuria", 0.2f);
 			
 	        }
-	        else if (other.gameObject.tag == "aka" )
+	        else if (other.gameObject.tag == "aka" && si == 0 )
 	        {
 				oto4.Stop();
 			
