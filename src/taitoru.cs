@@ -153,7 +153,7 @@ public class taitoru : MonoBehaviour
 			}
 			else if ( iti == 3)
 			{
-				Invoke ("ReturnToTitle", 0.4f);
+				Invoke ("Quit", 0.4f);
 			}
 		}
 		
@@ -189,9 +189,8 @@ public class taitoru : MonoBehaviour
 		BGM.sutesere();
 	}
 	
-	void ReturnToTitle()
+	void Quit()
 	{
-		// The third title item quits the application, despite the method name.
 		Application.Quit();
 	}
 	

@@ -194,7 +194,7 @@ public class yunikonn : MonoBehaviour
 				{
 					oto1.Play();
 					enabled =false;
-					Invoke("ReturnToTitle", 0.4f);
+					Invoke("Restart", 0.4f);
 				}
 			    if (Input.GetKeyDown("backspace") || Input.GetButtonDown("Fire8"))
 				{
@@ -469,7 +469,7 @@ public class yunikonn : MonoBehaviour
 				moveDirection.y = 10;
 				sioto = 1;
 				
-				 Invoke ("ReturnToTitle", 0.3f);
+				 Invoke ("Restart", 0.3f);
 			
 	        }
 		}
@@ -477,7 +477,7 @@ public class yunikonn : MonoBehaviour
 		/// <summary>
 		/// Reloads the current scene; every branch loads the scene already running.
 		/// </summary>
-		void ReturnToTitle()
+		void Restart()
 		{
 			// Stores the elapsed time in taitoru.timekei before reloading.
 			taitoru.timekei = jikann.Score;
@@ -550,7 +550,7 @@ public class yunikonn : MonoBehaviour
 				moveDirection.y = 10;
 				sioto = 1;
 				
-				 Invoke ("ReturnToTitle", 0.5f);
+				 Invoke ("Restart", 0.5f);
 			
 	        }
 		}
