@@ -116,7 +116,7 @@ public class Score : MonoBehaviour {
 		if (byou < 10) {
 			label += "0";
 		}
-		label += byou + string.Empty;
+		label += byou;
 		label = "Time " + label;
 	}
 	void Update () {

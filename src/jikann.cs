@@ -67,14 +67,14 @@ public class jikann : MonoBehaviour {
 		if (byou < 10) {
 			label += "0";
 		}
-		label += byou + String.Empty;
+		label += byou;
 		kiroku = label;
 		label = "Time " + label;
 		if (yunikonn.kuria == 0) {
-			TaimeLabel.text = label.ToString ();
+			TaimeLabel.text = label;
 		}
 		// TaimeLabel2 keeps updating after a clear; TaimeLabel does not.
-		TaimeLabel2.text = label.ToString ();
+		TaimeLabel2.text = label;
 	}
 	
 	void OnGUI(){

@@ -162,21 +162,21 @@ public class yunikonn : MonoBehaviour
 				 }
 				 
 				 
-				 string zeroo = string.Empty;
+				 string label = string.Empty;
 				 
 			     if (funn < 10)
 				 {
-					 zeroo += "0";
+					 label += "0";
 				 }
 				
-				 zeroo += funn + ":";
+				 label += funn + ":";
 				 
 				 if (byou < 10)
 				 {
-					 zeroo += "0";
+					 label += "0";
 				 }
-				zeroo = "Hight Score "+ zeroo + byou + string.Empty;
-				hai.text = zeroo.ToString();
+				label = "Hight Score "+ label + byou;
+				hai.text = label;
 
 		}
 
